@@ -15,7 +15,7 @@ namespace CarShopCS
         }
         public static int pages = 0;
         public static int selectedmenu = 0;
-        public void gfxDraw(Object sender, GraphicsEventArgs e)
+        public void gfxDraw(object sender, GraphicsEventArgs e)
         {
             RectangleF A = e.Graphics.GetRadarRectangle(FontScaling.FontSize);
             string[] clist = null;
