@@ -69,7 +69,7 @@ static class Program
             case "frame":
                 if (word.Length != 1) return false;
                 Console.WriteLine("frame at " + ScriptThread.Now + " ms");
-                var graphics = new GTA.Graphics();
+                var graphics = new Graphics();
                 foreach (ScriptThread script in scripts) script.Draw(graphics);
                 break;
             case "world":

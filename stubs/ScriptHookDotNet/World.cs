@@ -170,7 +170,7 @@ namespace GTA
         internal readonly float X, Y, Z;
         public Vector3(float x, float y, float z) { X = x; Y = y; Z = z; }
         public float DistanceTo2D(Vector3 other) { return (float)Math.Sqrt((X - other.X) * (X - other.X) + (Y - other.Y) * (Y - other.Y)); }
-        internal float DistanceTo(Vector3 other) { return (float)Math.Sqrt(Math.Pow(DistanceTo2D(other), 2) + (Z - other.Z) * (Z - other.Z)); }
+        internal float DistanceTo(Vector3 other) { return (float)Math.Sqrt((X - other.X) * (X - other.X) + (Y - other.Y) * (Y - other.Y) + (Z - other.Z) * (Z - other.Z)); }
         public override string ToString()
         {
             return string.Format(CultureInfo.InvariantCulture, "({0:0.####}, {1:0.####}, {2:0.####})", X, Y, Z);
