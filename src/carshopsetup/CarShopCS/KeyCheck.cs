@@ -54,7 +54,7 @@ namespace CarShopCS
             {
                 availablecars = CarShop.AvailableCarsinGROTTI;  // GROTTI
                 carprices = CarShop.CarPriceinGROTTI;  // GROTTI
-                numberofcars = CarShop.NumberofCarsinGROTTI; numberofpages = availablecars.Length / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
+                numberofcars = CarShop.NumberofCarsinGROTTI; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
                 shopcam6 = shopcam;  // GROTTI
                 shopcar6 = shopcar;  // GROTTI
                 carheading = 45; boughtcarheading = 270;
@@ -63,7 +63,7 @@ namespace CarShopCS
             {
                 availablecars = CarShop.AvailableCarsinEROTICAR;  // EROTICAR
                 carprices = CarShop.CarPriceinEROTICAR;  // EROTICAR
-                numberofcars = CarShop.NumberofCarsinEROTICAR; numberofpages = availablecars.Length / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
+                numberofcars = CarShop.NumberofCarsinEROTICAR; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
                 shopcam6 = shopcam2;  // EROTICAR
                 shopcar6 = shopcar2;  // EROTICAR
                 carheading = 270; boughtcarheading = 90;
@@ -72,7 +72,7 @@ namespace CarShopCS
             {
                 availablecars = CarShop.AvailableCarsinWESTDYKE;  // WESTDYKE
                 carprices = CarShop.CarPriceinWESTDYKE;  // WESTDYKE
-                numberofcars = CarShop.NumberofCarsinWESTDYKE; numberofpages = availablecars.Length / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
+                numberofcars = CarShop.NumberofCarsinWESTDYKE; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
                 shopcam6 = shopcam3;  // WESTDYKE
                 shopcar6 = shopcar3;  // WESTDYKE
                 carheading = 105; boughtcarheading = 180;
@@ -81,7 +81,7 @@ namespace CarShopCS
             {
                 availablecars = CarShop.AvailableCarsinBIGPAULIE;  // BIGPAULIE
                 carprices = CarShop.CarPriceinBIGPAULIE;  // BIGPAULIE
-                numberofcars = CarShop.NumberofCarsinBIGPAULIE; numberofpages = availablecars.Length / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
+                numberofcars = CarShop.NumberofCarsinBIGPAULIE; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
                 shopcam6 = shopcam5;  // BIGPAULIE
                 shopcar6 = shopcar5;  // BIGPAULIE
                 carheading = 135; boughtcarheading = 90;
@@ -90,7 +90,7 @@ namespace CarShopCS
             {
                 availablecars = CarShop.AvailableCarsinPOLICE;  // POLICE
                 carprices = CarShop.CarPriceinPOLICE;  // POLICE
-                numberofcars = CarShop.NumberofCarsinPOLICE; numberofpages = availablecars.Length / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
+                numberofcars = CarShop.NumberofCarsinPOLICE; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
                 shopcam6 = shopcam8;  // POLICE
                 shopcar6 = shopcar8;  // POLICE
                 carheading = 0; boughtcarheading = 270;
@@ -99,7 +99,7 @@ namespace CarShopCS
             {
                 availablecars = CarShop.AvailableCarsinBOAT;  // BOAT
                 carprices = CarShop.CarPriceinBOAT;  // BOAT
-                numberofcars = CarShop.NumberofCarsinBOAT; numberofpages = availablecars.Length / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
+                numberofcars = CarShop.NumberofCarsinBOAT; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
                 shopcam6 = shopcam9;  // BOAT
                 shopcar6 = shopcar9;  // BOAT
                 carheading = 25; boughtcarheading = 25;
@@ -108,7 +108,7 @@ namespace CarShopCS
             {
                 availablecars = CarShop.AvailableCarsinShop7;  // HUNTLEY
                 carprices = CarShop.CarPriceinShop7;  // HUNTLEY
-                numberofcars = CarShop.NumberofCarsinShop7; numberofpages = availablecars.Length / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
+                numberofcars = CarShop.NumberofCarsinShop7; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
                 shopcam6 = shopcam11;  // HUNTLEY
                 shopcar6 = shopcar11;  // HUNTLEY
                 carheading = 180; boughtcarheading = 117;
@@ -117,7 +117,7 @@ namespace CarShopCS
             {
                 availablecars = CarShop.AvailableCarsinShop8;  // DIRTYDOG
                 carprices = CarShop.CarPriceinShop8;  // DIRTYDOG
-                numberofcars = CarShop.NumberofCarsinShop8; numberofpages = availablecars.Length / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
+                numberofcars = CarShop.NumberofCarsinShop8; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
                 shopcam6 = shopcam12;  // DIRTYDOG
                 shopcar6 = shopcar12;  // DIRTYDOG
                 carheading = 305; boughtcarheading = 305;
@@ -126,7 +126,7 @@ namespace CarShopCS
             {
                 availablecars = CarShop.AvailableCarsinShop9;
                 carprices = CarShop.CarPriceinShop9;
-                numberofcars = CarShop.NumberofCarsinShop9; numberofpages = availablecars.Length / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
+                numberofcars = CarShop.NumberofCarsinShop9; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
                 shopcam6 = shopcam13;	// SHOW9
                 shopcar6 = shopcar13;	// PLAYER9
                 carheading = CarShop.showcar9heading;
