@@ -18,9 +18,14 @@ namespace CarShopCS.Tests
             return "[CONFIG]\n" + config + "\n[GROTTI]\n" + grotti + "\n";
         }
 
-        // A Grotti of 22 cars, "Car 1" to "Car 22": a page of 20 and one of 2.
-        static readonly string twentyTwoCars = Ini("", "CARCOUNT=22\n" + string.Concat(Enumerable.Range(1, 22)
-            .Select(n => "CAR" + n + "=MODEL" + n + "\nCAR" + n + "NAME=Car " + n + "\nCAR" + n + "PRICE=" + n + "\n")));
+        // A Grotti of count cars, "Car 1" to "Car <count>"; 22 make a page of 20 and one of 2.
+        static string Cars(int count)
+        {
+            return Ini("", "CARCOUNT=" + count + "\n" + string.Concat(Enumerable.Range(1, count)
+                .Select(n => "CAR" + n + "=MODEL" + n + "\nCAR" + n + "NAME=Car " + n + "\nCAR" + n + "PRICE=" + n + "\n")));
+        }
+
+        static readonly string twentyTwoCars = Cars(22);
 
         static string[] Frames(string output) { return output.Split(new[] { "frame at " }, 0).Skip(1).ToArray(); }
         static string[] Worlds(string output) { return output.Split(new[] { "time " }, 0).Skip(1).ToArray(); }
@@ -93,6 +98,17 @@ namespace CarShopCS.Tests
             Assert.Equal(new[] { "Car 21", "Car 1", "Car 21" }, frames.Select(Selected));
             Assert.Equal(2, Regex.Matches(frames[0], "text \"Car").Count);
             Assert.Equal(20, Regex.Matches(frames[1], "text \"Car").Count);
+        }
+
+        [Fact]
+        public void A_shop_of_exactly_twenty_cars_has_one_page_to_turn_and_wrap_to()
+        {
+            string output = HostRun.Run(Cars(20), Ready, Grotti, Tick, "key NumPad6", Fade, "frame", "key NumPad8", Fade, "frame", "world");
+            string[] frames = Frames(output);
+            Assert.DoesNotContain(" stopped: ", output);
+            Assert.Equal(new[] { "Car 1", "Car 20" }, frames.Select(Selected));
+            Assert.Equal(20, Regex.Matches(frames[0], "text \"Car").Count);
+            Assert.Contains("MODEL20 at", frames[1]);
         }
 
         [Fact]
