@@ -13,7 +13,7 @@ using GTA;
 static class Program
 {
     static readonly List<ScriptThread> scripts = new List<ScriptThread>();
-    const string Help = "commands: move X Y Z | money N | key NAME | wait MS | frame | world | quit";
+    const string Help = "commands: move X Y Z | money N | nomodel NAME | key NAME | wait MS | frame | world | quit";
 
     static void Main(string[] args)
     {
@@ -51,6 +51,10 @@ static class Program
             case "money":
                 if (word.Length != 2 || !int.TryParse(word[1], out n)) return false;
                 World.Player.Money = n;
+                break;
+            case "nomodel":
+                if (word.Length != 2) return false;
+                World.Lacking.Add(word[1]);
                 break;
             case "key":
                 if (word.Length != 2 || !Enum.TryParse(word[1], out key) || !Enum.IsDefined(typeof(Keys), key)) return false;

@@ -13,6 +13,8 @@ namespace GTA
         internal static readonly List<Entity> Entities = new List<Entity>();
         internal static readonly List<Blip> Blips = new List<Blip>();
         internal static readonly Player Player = new Player();
+        // The names of the models that the game lacks, as for a misspelled name; the host's nomodel names them.
+        internal static readonly HashSet<string> Lacking = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         static readonly Random random = new Random(4);
         static readonly string[] paints = { "Black", "White", "Silver", "Red", "Blue", "Green", "Yellow", "Orange" };
 
@@ -34,8 +36,10 @@ namespace GTA
                 .OrderBy(v => v.Position.DistanceTo(position)).FirstOrDefault();
         }
 
+        // The game creates nothing of a model that it lacks.
         static T Add<T>(T entity) where T : Entity
         {
+            if (!entity.Model.isValid) return null;
             Entities.Add(entity);
             return entity;
         }
@@ -162,6 +166,7 @@ namespace GTA
         public Model(uint hash) { name = null; this.hash = hash; }
         public static implicit operator Model(string name) { return new Model(name); }
         public static implicit operator Model(int hash) { return new Model(hash); }
+        public bool isValid { get { return name == null || !World.Lacking.Contains(name); } }
         public override string ToString() { return name ?? hash.ToString(CultureInfo.InvariantCulture); }
     }
 
