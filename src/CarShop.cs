@@ -262,15 +262,17 @@ namespace CarShopCS
 			shopperBlip8.ShowOnlyWhenNear=true;
 			shopperBlip8.Display=GTA.BlipDisplay.ArrowAndMap;
 			//shop9
-			while (!Exists(shopper9)) { shopper9 = World.CreatePed(shoppermodel9,shop9); }
-			shopper9.FreezePosition = true;
-			shopper9.MakeProofTo(true,true,true,true,true);
-			shopper9.Heading = shoppermodel9heading;
-			Blip shopperBlip9 = shopper9.AttachBlip();
-			shopperBlip9.Icon = GTA.BlipIcon.Building_Garage;
-			shopperBlip9.Name = "Car Shop";
-			shopperBlip9.ShowOnlyWhenNear=true;
-			shopperBlip9.Display=GTA.BlipDisplay.ArrowAndMap;
+			if (shoppermodel9.isValid) {
+				while (!Exists(shopper9)) { shopper9 = World.CreatePed(shoppermodel9,shop9); }
+				shopper9.FreezePosition = true;
+				shopper9.MakeProofTo(true,true,true,true,true);
+				shopper9.Heading = shoppermodel9heading;
+				Blip shopperBlip9 = shopper9.AttachBlip();
+				shopperBlip9.Icon = GTA.BlipIcon.Building_Garage;
+				shopperBlip9.Name = "Car Shop";
+				shopperBlip9.ShowOnlyWhenNear=true;
+				shopperBlip9.Display=GTA.BlipDisplay.ArrowAndMap;
+			}
 			
 			Interval = 2000;
 		    Tick += new EventHandler(this.CarShop_Tick); 
@@ -332,7 +334,7 @@ namespace CarShopCS
 								cam.LookAt(new GTA.Vector3(56.4462f, 791.754f, 16.9508f));
 								cam.FOV=75f;
 								KeyCheck.ShowVehicle = null;
-								if (!NoCarLoad) {
+								if (!NoCarLoad && new GTA.Model(AvailableCarsinGROTTI[0]).isValid) {
 									while (!Exists(KeyCheck.ShowVehicle)) { KeyCheck.ShowVehicle = World.CreateVehicle(new GTA.Model(AvailableCarsinGROTTI[0]),new GTA.Vector3(56.4462f,791.754f,17.4508f)); }
 									KeyCheck.ShowVehicle.Heading = 45;
 									KeyCheck.ShowVehicle.PlaceOnGroundProperly();
@@ -352,7 +354,7 @@ namespace CarShopCS
 								cam.LookAt(new GTA.Vector3(-1496.35f,1135.22f,23.2127f));
 								cam.FOV=50f;
 								KeyCheck.ShowVehicle = null;
-								if (!NoCarLoad) {
+								if (!NoCarLoad && new GTA.Model(AvailableCarsinEROTICAR[0]).isValid) {
 									while (!Exists(KeyCheck.ShowVehicle)) { KeyCheck.ShowVehicle = World.CreateVehicle(new GTA.Model(AvailableCarsinEROTICAR[0]),new GTA.Vector3(-1496.35f,1135.22f,22.7127f)); }
 									KeyCheck.ShowVehicle.Heading = 270;
 									KeyCheck.ShowVehicle.PlaceOnGroundProperly();
@@ -366,7 +368,7 @@ namespace CarShopCS
 								cam.LookAt(new GTA.Vector3(-1068.5f,1470.16f,24.7918f));
 								cam.FOV=40f;
 								KeyCheck.ShowVehicle = null;
-								if (!NoCarLoad) {
+								if (!NoCarLoad && new GTA.Model(AvailableCarsinWESTDYKE[0]).isValid) {
 									while (!Exists(KeyCheck.ShowVehicle)) { KeyCheck.ShowVehicle = World.CreateVehicle(new GTA.Model(AvailableCarsinWESTDYKE[0]),new GTA.Vector3(-1068.5f,1470.16f,24.2918f)); }
 									KeyCheck.ShowVehicle.Heading = 105;
 									KeyCheck.ShowVehicle.PlaceOnGroundProperly();
@@ -380,7 +382,7 @@ namespace CarShopCS
 								cam.LookAt(new GTA.Vector3(-1651.04f,-47.5119f,6.92345f));
 								cam.FOV=50f;
 								KeyCheck.ShowVehicle = null;
-								if (!NoCarLoad) {
+								if (!NoCarLoad && new GTA.Model(AvailableCarsinBIGPAULIE[0]).isValid) {
 									while (!Exists(KeyCheck.ShowVehicle)) { KeyCheck.ShowVehicle = World.CreateVehicle(new GTA.Model(AvailableCarsinBIGPAULIE[0]),new GTA.Vector3(-1651.04f,-47.5119f,6.92345f)); }
 									KeyCheck.ShowVehicle.Heading = 135;
 									KeyCheck.ShowVehicle.PlaceOnGroundProperly();
@@ -394,7 +396,7 @@ namespace CarShopCS
 								cam.LookAt(new GTA.Vector3(104.874f, 1214.28f, 24.1963f));
 								cam.FOV=70f;
 								KeyCheck.ShowVehicle = null;
-								if (!NoCarLoad) {
+								if (!NoCarLoad && new GTA.Model(AvailableCarsinPOLICE[0]).isValid) {
 									while (!Exists(KeyCheck.ShowVehicle)) { KeyCheck.ShowVehicle = World.CreateVehicle(new GTA.Model(AvailableCarsinPOLICE[0]),new GTA.Vector3(104.874f,1214.28f,24.1963f)); }
 									KeyCheck.ShowVehicle.Heading = 0;
 									KeyCheck.ShowVehicle.PlaceOnGroundProperly();
@@ -422,7 +424,7 @@ namespace CarShopCS
 								Player.Character.Position = new GTA.Vector3(-375.493f,-467.74f,4.9461f);
 								Player.Character.Heading = 135;
 								KeyCheck.ShowVehicle = null;
-								if (!NoCarLoad) {
+								if (!NoCarLoad && new GTA.Model(AvailableCarsinBOAT[0]).isValid) {
 									while (!Exists(KeyCheck.ShowVehicle)) { KeyCheck.ShowVehicle = World.CreateVehicle(new GTA.Model(AvailableCarsinBOAT[0]),new GTA.Vector3(-376.749f, -544.669f, -0.26078f)); }
 									KeyCheck.ShowVehicle.Heading = 25;
 									KeyCheck.ShowVehicle.PlaceOnGroundProperly();
@@ -446,7 +448,7 @@ namespace CarShopCS
 								Game.FadeScreenIn(500);
 								Function.Call("PRINT_STRING_WITH_LITERAL_STRING_NOW","STRING","Welcome to the Brucie's Executive Lifestyle Autos!",4000,1);
 								KeyCheck.ShowVehicle = null;
-								if (!NoCarLoad) {
+								if (!NoCarLoad && new GTA.Model(AvailableCarsinShop7[0]).isValid) {
 									while (!Exists(KeyCheck.ShowVehicle)) { KeyCheck.ShowVehicle = World.CreateVehicle(new GTA.Model(AvailableCarsinShop7[0]),new GTA.Vector3(874.947f, -114.707f, 5.8054f)); }
 									KeyCheck.ShowVehicle.Heading = 180;
 									KeyCheck.ShowVehicle.PlaceOnGroundProperly();
@@ -500,7 +502,7 @@ namespace CarShopCS
 								copterglass3.Delete();
 								copterglass4.Delete();
 								KeyCheck.ShowVehicle = null;
-								if (!NoCarLoad) {
+								if (!NoCarLoad && new GTA.Model(AvailableCarsinShop8[0]).isValid) {
 									while (!Exists(KeyCheck.ShowVehicle)) { KeyCheck.ShowVehicle = World.CreateVehicle(new GTA.Model(AvailableCarsinShop8[0]),new GTA.Vector3(-166.183f,1079.44f,6.12915f)); }
 									KeyCheck.ShowVehicle.Heading = 305;
 									KeyCheck.ShowVehicle.PlaceOnGroundProperly();
@@ -516,7 +518,7 @@ namespace CarShopCS
 								cam.LookAt(showcar9);
 								cam.FOV=50f;
 								KeyCheck.ShowVehicle = null;
-								if (!NoCarLoad) {
+								if (!NoCarLoad && new GTA.Model(AvailableCarsinShop9[0]).isValid) {
 									while (!Exists(KeyCheck.ShowVehicle)) { KeyCheck.ShowVehicle = World.CreateVehicle(new GTA.Model(AvailableCarsinShop9[0]),showcar9); }
 									KeyCheck.ShowVehicle.Heading = showcar9heading;
 									KeyCheck.ShowVehicle.PlaceOnGroundProperly();

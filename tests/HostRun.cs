@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Threading.Tasks;
 
 namespace CarShopCS.Tests
 {
@@ -27,10 +28,11 @@ namespace CarShopCS.Tests
             {
                 host.StandardInput.Write(string.Join("\n", commands) + "\n");
                 host.StandardInput.Close();
-                string output = host.StandardOutput.ReadToEnd();
+                Task<string> output = host.StandardOutput.ReadToEndAsync();
+                if (!host.WaitForExit(30000)) host.Kill();  // the game hangs
                 host.WaitForExit();
                 Directory.Delete(scripts, true);
-                return output;
+                return output.Result;
             }
         }
     }

@@ -26,6 +26,9 @@ namespace CarShopCS.Tests
         }
 
         static readonly string twentyTwoCars = Cars(22);
+        // A Grotti whose first car is misspelled, so that the game lacks its model.
+        const string Misspelled = "nomodel TURISMOO";
+        static readonly string misspelledFirst = Ini("", "CARCOUNT=2\nCAR1=TURISMOO\nCAR2=INFERNUS");
 
         static string[] Frames(string output) { return output.Split(new[] { "frame at " }, 0).Skip(1).ToArray(); }
         static string[] Worlds(string output) { return output.Split(new[] { "time " }, 0).Skip(1).ToArray(); }
@@ -40,6 +43,11 @@ namespace CarShopCS.Tests
             Assert.Matches(@"blip ""Heli Shop"" icon Building_Garage_Heli .* on object \d+ 1732200556 at", world);
             foreach (string shop in new[] { "Auto Eroticar", "Westdyke Autos", "Big Paulie Budget Cars", "Cop Car Dealer", "Boat Shop", "Brucies E.L.Autos", "Car Shop" })
                 Assert.Contains("blip \"" + shop + "\"", world);
+
+            // A misspelled salesman for the ninth shop: the other eight still stand, and the shops open.
+            world = HostRun.Run("[CUSTOMSHOP]\nSALESMANMODEL=M_Y_PCOOL_2\n", "nomodel M_Y_PCOOL_2", Ready, Grotti, Tick, "world");
+            Assert.Equal(8, Regex.Matches(world, "^blip ", RegexOptions.Multiline).Count);
+            Assert.Contains("control no, frozen yes", world);
         }
 
         [Fact]
@@ -52,6 +60,12 @@ namespace CarShopCS.Tests
             Assert.Matches(GrottiShowroom, output);
             Assert.Contains("TURISMO at (56.4462, 791.754, 116.9508)", output);  // the game's display car, lifted away
             Assert.Contains("text \"Grotti Turismo\"", Frames(output).Single());
+
+            // A first car that the game lacks: the shop opens with the menu and no car.
+            output = HostRun.Run(misspelledFirst, Misspelled, Ready, Grotti, Tick, "world", "frame");
+            Assert.Contains("control no, frozen yes", output);
+            Assert.DoesNotContain("791.754, 17.", output);
+            Assert.Equal("TURISMOO", Selected(Frames(output).Single()));
         }
 
         [Theory]
@@ -78,6 +92,15 @@ namespace CarShopCS.Tests
             Assert.Equal("Pegassi Infernus", Selected(frames[1]));
             Assert.Contains("text \"Grotti Turismo\" at (50, 56) colour White", frames[1]);
             Assert.Contains("INFERNUS at (56.4462, 791.754, 17.1508)", frames[1]);
+
+            // A car that the game lacks: none stands in the showroom, none is sold, and the next one shows.
+            string output = HostRun.Run(Ini("", "CARCOUNT=3\nCAR1=TURISMO\nCAR2=INFERNUSS\nCAR3=COMET"), "nomodel INFERNUSS", Ready, Grotti, Tick,
+                "money 999999", "key NumPad2", Fade, "key NumPad9", "world", "key NumPad2", Fade, "world");
+            string[] worlds = Worlds(output);
+            Assert.Contains("text on screen: Please select the car.", output);
+            Assert.DoesNotContain("791.754, 17.", worlds[0]);
+            Assert.Contains("money $999999, control no", worlds[0]);
+            Assert.Contains("COMET at (56.4462, 791.754, 17.1508)", worlds[1]);
         }
 
         [Fact]
@@ -120,6 +143,10 @@ namespace CarShopCS.Tests
             Assert.NotEqual("", after);
             Assert.NotEqual(before, after);
             Assert.DoesNotContain("vehicle " + before + " ", worlds[1]);
+
+            // For a car that the game lacks, the key makes none, and the keys still work.
+            string output = HostRun.Run(misspelledFirst, Misspelled, Ready, Grotti, Tick, "key NumPad5", Fade, "key NumPad2", Fade, "world");
+            Assert.Contains("INFERNUS at (56.4462, 791.754, 17.1508)", output);
         }
 
         [Fact]

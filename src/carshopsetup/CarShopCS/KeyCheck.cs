@@ -209,12 +209,15 @@ namespace CarShopCS
                         ShowVehicle.Delete();
 					}
 
-                    while (!Exists(ShowVehicle))
+                    if (new Model (availablecars[Menus.selectedmenu + Menus.pages * 20]).isValid)
                     {
-                        ShowVehicle = GTA.World.CreateVehicle(new Model (availablecars[Menus.selectedmenu + Menus.pages * 20]), shopcam6);
+                        while (!Exists(ShowVehicle))
+                        {
+                            ShowVehicle = GTA.World.CreateVehicle(new Model (availablecars[Menus.selectedmenu + Menus.pages * 20]), shopcam6);
+                        }
+                        ShowVehicle.Heading = carheading;
+                        ShowVehicle.PlaceOnGroundProperly();
                     }
-                    ShowVehicle.Heading = carheading;
-                    ShowVehicle.PlaceOnGroundProperly();
                 }
 
                 if (e.Key == KeyUpper)  //UPPER
@@ -243,12 +246,15 @@ namespace CarShopCS
                             ShowVehicle.Delete();
 						}
 
-                        while (!Exists(ShowVehicle))
+                        if (new Model (availablecars[Menus.selectedmenu + Menus.pages * 20]).isValid)
                         {
-                            ShowVehicle = GTA.World.CreateVehicle(new Model (availablecars[Menus.selectedmenu + Menus.pages * 20]), shopcam6);
+                            while (!Exists(ShowVehicle))
+                            {
+                                ShowVehicle = GTA.World.CreateVehicle(new Model (availablecars[Menus.selectedmenu + Menus.pages * 20]), shopcam6);
+                            }
+                            ShowVehicle.Heading = carheading;
+                            ShowVehicle.PlaceOnGroundProperly();
                         }
-                        ShowVehicle.Heading = carheading;
-                        ShowVehicle.PlaceOnGroundProperly();
                     }
                 }
 
@@ -278,13 +284,16 @@ namespace CarShopCS
                             ShowVehicle.Delete();
 						}
 
-                        while (!Exists(ShowVehicle))
+                        if (new Model (availablecars[Menus.selectedmenu + Menus.pages * 20]).isValid)
                         {
-                           ShowVehicle=  GTA.World.CreateVehicle(new Model (availablecars[Menus.selectedmenu + Menus.pages * 20]), shopcam6);
+                            while (!Exists(ShowVehicle))
+                            {
+                                ShowVehicle=  GTA.World.CreateVehicle(new Model (availablecars[Menus.selectedmenu + Menus.pages * 20]), shopcam6);
+                            }
+                            ShowVehicle.Heading = carheading;
+                            ShowVehicle.PlaceOnGroundProperly();
+                            ShowVehicle.NoLongerNeeded();
                         }
-						ShowVehicle.Heading = carheading;
-                        ShowVehicle.PlaceOnGroundProperly();
-                        ShowVehicle.NoLongerNeeded();
                     }
                 }
 
@@ -311,13 +320,16 @@ namespace CarShopCS
                             ShowVehicle.Delete();
 						}
 
-                        while (!Exists(ShowVehicle))
+                        if (new Model (availablecars[Menus.selectedmenu + Menus.pages * 20]).isValid)
                         {
-                            ShowVehicle = GTA.World.CreateVehicle(new Model (availablecars[Menus.selectedmenu + Menus.pages * 20]), shopcam6);
+                            while (!Exists(ShowVehicle))
+                            {
+                                ShowVehicle = GTA.World.CreateVehicle(new Model (availablecars[Menus.selectedmenu + Menus.pages * 20]), shopcam6);
+                            }
+                            ShowVehicle.Heading = carheading;
+                            ShowVehicle.PlaceOnGroundProperly();
+                            ShowVehicle.NoLongerNeeded();
                         }
-						ShowVehicle.Heading = carheading;
-						ShowVehicle.PlaceOnGroundProperly();
-                        ShowVehicle.NoLongerNeeded();
                     }
                 }
 
@@ -344,13 +356,16 @@ namespace CarShopCS
                             ShowVehicle.Delete();
 						}
 
-                        while (!Exists(ShowVehicle))
+                        if (new Model (availablecars[Menus.selectedmenu + Menus.pages * 20]).isValid)
                         {
-                            ShowVehicle=  GTA.World.CreateVehicle(new Model (availablecars[Menus.selectedmenu + Menus.pages * 20]), shopcam6);
+                            while (!Exists(ShowVehicle))
+                            {
+                                ShowVehicle=  GTA.World.CreateVehicle(new Model (availablecars[Menus.selectedmenu + Menus.pages * 20]), shopcam6);
+                            }
+                            ShowVehicle.Heading = carheading;
+                            ShowVehicle.PlaceOnGroundProperly();
+                            ShowVehicle.NoLongerNeeded();
                         }
-                        ShowVehicle.Heading = carheading;
-                        ShowVehicle.PlaceOnGroundProperly();
-                        ShowVehicle.NoLongerNeeded();
                     }
                 }
 
