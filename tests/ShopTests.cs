@@ -183,6 +183,11 @@ namespace CarShopCS.Tests
             Assert.DoesNotContain("791.754, 17.", output);
             Assert.Contains("money $999999, control no", output);
             Assert.Equal("Pegassi Infernus", Selected(Frames(output).Single()));
+
+            // A car that the colour key shows goes when the selection moves: none is sold at another's price.
+            output = HostRun.Run(ini, Ready, Grotti, Tick, "money 999999", "key NumPad5", Fade, "key NumPad2", Fade, "key NumPad9", "world");
+            Assert.Contains("text on screen: Please select the car.", output);
+            Assert.Contains("money $999999, control no", output);
         }
 
         [Theory]

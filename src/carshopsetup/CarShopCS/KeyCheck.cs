@@ -256,6 +256,10 @@ namespace CarShopCS
                             ShowVehicle.PlaceOnGroundProperly();
                         }
                     }
+                    else if (Exists(ShowVehicle))
+                    {
+                        ShowVehicle.Delete();
+                    }
                 }
 
                 if (e.Key == KeyDowner)  //DOWNER
@@ -295,6 +299,10 @@ namespace CarShopCS
                             ShowVehicle.NoLongerNeeded();
                         }
                     }
+                    else if (Exists(ShowVehicle))
+                    {
+                        ShowVehicle.Delete();
+                    }
                 }
 
                 if (e.Key == KeyPrev)  //PREV
@@ -331,6 +339,10 @@ namespace CarShopCS
                             ShowVehicle.NoLongerNeeded();
                         }
                     }
+                    else if (Exists(ShowVehicle))
+                    {
+                        ShowVehicle.Delete();
+                    }
                 }
 
                 if (e.Key == KeyNext)  //NEXT
@@ -366,6 +378,10 @@ namespace CarShopCS
                             ShowVehicle.PlaceOnGroundProperly();
                             ShowVehicle.NoLongerNeeded();
                         }
+                    }
+                    else if (Exists(ShowVehicle))
+                    {
+                        ShowVehicle.Delete();
                     }
                 }
 
