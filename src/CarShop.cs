@@ -284,7 +284,7 @@ namespace CarShopCS
 				if (Player.Character.Position.DistanceTo2D(BoughtCarBlip.Position) < 5f)
 				{
 					BoughtCarBlip.Delete();
-					KeyCheck.ShowVehicle.NoLongerNeeded();
+					if (Exists(KeyCheck.ShowVehicle)) { KeyCheck.ShowVehicle.NoLongerNeeded(); }
 					KeyCheck.ShowVehicle = null;
 				}
 			}

@@ -161,6 +161,13 @@ namespace CarShopCS.Tests
             Assert.Matches(@"vehicle (\d+) TURISMO at \(15.839, 855.916, 15.185\) heading 270 .*\n(.*\n)*blip """" icon none colour Yellow display Both on vehicle \1 ", worlds[0]);
             Assert.Contains("TURISMO at (56.4462, 791.754, 16.9508)", worlds[0]);
             Assert.DoesNotContain("colour Yellow display", worlds[1]);
+
+            // With no car loaded, a visit before the player reaches the bought car leaves the showroom empty.
+            string ini = File.ReadAllText(HostRun.Shipped).Replace("NOCARLOAD=false", "NOCARLOAD=true");
+            output = HostRun.Run(ini, Ready, Grotti, Tick, "key NumPad5", Fade, "money 200000", "key NumPad9", Away, Tick,
+                Grotti, Tick, "key NumPad0", Away, Tick, "move 15.839 855.916 15", Tick, "world");
+            Assert.DoesNotContain(" stopped: ", output);
+            Assert.DoesNotContain("colour Yellow display", Worlds(output).Single());
         }
 
         [Fact]
