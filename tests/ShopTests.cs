@@ -26,6 +26,8 @@ namespace CarShopCS.Tests
         }
 
         static readonly string twentyTwoCars = Cars(22);
+        // The shipped ini with NOCARLOAD on.
+        static readonly string noCarLoad = File.ReadAllText(HostRun.Shipped).Replace("NOCARLOAD=false", "NOCARLOAD=true");
         // A Grotti whose first car is misspelled, so that the game lacks its model.
         const string Misspelled = "nomodel TURISMOO";
         static readonly string misspelledFirst = Ini("", "CARCOUNT=2\nCAR1=TURISMOO\nCAR2=INFERNUS");
@@ -163,8 +165,7 @@ namespace CarShopCS.Tests
             Assert.DoesNotContain("colour Yellow display", worlds[1]);
 
             // With no car loaded, a visit before the player reaches the bought car leaves the showroom empty.
-            string ini = File.ReadAllText(HostRun.Shipped).Replace("NOCARLOAD=false", "NOCARLOAD=true");
-            output = HostRun.Run(ini, Ready, Grotti, Tick, "key NumPad5", Fade, "money 200000", "key NumPad9", Away, Tick,
+            output = HostRun.Run(noCarLoad, Ready, Grotti, Tick, "key NumPad5", Fade, "money 200000", "key NumPad9", Away, Tick,
                 Grotti, Tick, "key NumPad0", Away, Tick, "move 15.839 855.916 15", Tick, "world");
             Assert.DoesNotContain(" stopped: ", output);
             Assert.DoesNotContain("colour Yellow display", Worlds(output).Single());
@@ -184,15 +185,14 @@ namespace CarShopCS.Tests
         [Fact]
         public void With_no_car_loaded_the_showroom_stays_empty_and_buying_asks_for_a_car()
         {
-            string ini = File.ReadAllText(HostRun.Shipped).Replace("NOCARLOAD=false", "NOCARLOAD=true");
-            string output = HostRun.Run(ini, Ready, Grotti, Tick, "money 999999", "key NumPad2", Fade, "key NumPad9", "world", "frame");
+            string output = HostRun.Run(noCarLoad, Ready, Grotti, Tick, "money 999999", "key NumPad2", Fade, "key NumPad9", "world", "frame");
             Assert.Contains("text on screen: Please select the car.", output);
             Assert.DoesNotContain("791.754, 17.", output);
             Assert.Contains("money $999999, control no", output);
             Assert.Equal("Pegassi Infernus", Selected(Frames(output).Single()));
 
             // A car that the colour key shows goes when the selection moves: none is sold at another's price.
-            output = HostRun.Run(ini, Ready, Grotti, Tick, "money 999999", "key NumPad5", Fade, "key NumPad2", Fade, "key NumPad9", "world");
+            output = HostRun.Run(noCarLoad, Ready, Grotti, Tick, "money 999999", "key NumPad5", Fade, "key NumPad2", Fade, "key NumPad9", "world");
             Assert.Contains("text on screen: Please select the car.", output);
             Assert.Contains("money $999999, control no", output);
         }
