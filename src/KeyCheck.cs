@@ -23,29 +23,27 @@ namespace CarShopCS
         public static float boughtcar9z = 14.2513f;
         private void BasicKeyExample_KeyDown(object sender, GTA.KeyEventArgs e)
         {
-            Vector3 shopcam = new Vector3(56.4462f, 791.754f, 17.1508f);  // GROTTI
-            Vector3 shopcam2 = new Vector3(-1496.35f, 1135.22f, 22.7127f);  // EROTICAR
-            Vector3 shopcam3 = new Vector3(-1068.5f, 1470.16f, 24.6918f);  // WESTDYKE
-            Vector3 shopcam5 = new Vector3(-1651.04f, -47.5119f, 6.92345f);  // BIGPAULIE
-            Vector3 shopcam8 = new Vector3(104.874f, 1214.28f, 24.1963f);  // POLICE
-            Vector3 shopcam9 = new Vector3(-376.749f, -544.669f, -0.26078f);  // BOAT
-            Vector3 shopcam11 = new Vector3(874.947f, -114.707f, 5.8054f);  // HUNTLEY
-            Vector3 shopcam12 = new Vector3(-166.183f, 1079.44f, 6.62915f);  // DIRTYDOG
-            Vector3 shopcam13 = CarShop.showcar9;  // SHOP9
+            Vector3 showcar1 = new Vector3(56.4462f, 791.754f, 17.1508f);  // GROTTI
+            Vector3 showcar2 = new Vector3(-1496.35f, 1135.22f, 22.7127f);  // EROTICAR
+            Vector3 showcar3 = new Vector3(-1068.5f, 1470.16f, 24.6918f);  // WESTDYKE
+            Vector3 showcar4 = new Vector3(-1651.04f, -47.5119f, 6.92345f);  // BIGPAULIE
+            Vector3 showcar5 = new Vector3(104.874f, 1214.28f, 24.1963f);  // POLICE
+            Vector3 showcar6 = new Vector3(-376.749f, -544.669f, -0.26078f);  // BOAT
+            Vector3 showcar7 = new Vector3(874.947f, -114.707f, 5.8054f);  // HUNTLEY
+            Vector3 showcar8 = new Vector3(-166.183f, 1079.44f, 6.62915f);  // DIRTYDOG
             
 
-            Vector3 shopcar = new Vector3(15.839f, 855.916f, 15.185f);  // GROTTI
-            Vector3 shopcar2 = new Vector3(-1480.84f, 1093.57f, 24.5543f);  // EROTICAR
-            Vector3 shopcar3 = new Vector3(-1098.49f, 1464.08f, 26.0678f);  // WESTDYKE
-            Vector3 shopcar5 = new Vector3(-1666.07f, -60.8945f, 7.90313f);  // BIGPAULIE
-            Vector3 shopcar8 = new Vector3(71.4072f, 1247.65f, 16.0059f);  // POLICE
-            Vector3 shopcar9 = new Vector3(-376.749f, -544.669f, -0.26078f);  // BOAT
-            Vector3 shopcar11 = new Vector3(866.339f, -81.8197f, 5.71471f);  // HUNTLEY
-            Vector3 shopcar12 = new Vector3(-166.183f, 1079.44f, 6.62915f);  // DIRTYDOG
-            Vector3 shopcar13 = boughtcar9; //the place where a new player_veh generates
+            Vector3 boughtcar1 = new Vector3(15.839f, 855.916f, 15.185f);  // GROTTI
+            Vector3 boughtcar2 = new Vector3(-1480.84f, 1093.57f, 24.5543f);  // EROTICAR
+            Vector3 boughtcar3 = new Vector3(-1098.49f, 1464.08f, 26.0678f);  // WESTDYKE
+            Vector3 boughtcar4 = new Vector3(-1666.07f, -60.8945f, 7.90313f);  // BIGPAULIE
+            Vector3 boughtcar5 = new Vector3(71.4072f, 1247.65f, 16.0059f);  // POLICE
+            Vector3 boughtcar6 = new Vector3(-376.749f, -544.669f, -0.26078f);  // BOAT
+            Vector3 boughtcar7 = new Vector3(866.339f, -81.8197f, 5.71471f);  // HUNTLEY
+            Vector3 boughtcar8 = new Vector3(-166.183f, 1079.44f, 6.62915f);  // DIRTYDOG
 
-            Vector3 shopcam6 = new Vector3(56.4462f, 791.754f, 17.9508f);  // SHOWCASE GROTTI
-            Vector3 shopcar6 = new Vector3(15.839f, 855.916f, 13.185f); // SHOWCASE GROTTI
+            Vector3 carposition = new Vector3(56.4462f, 791.754f, 17.9508f);  // SHOWCASE GROTTI
+            Vector3 boughtcarposition = new Vector3(15.839f, 855.916f, 13.185f); // SHOWCASE GROTTI
 
             String[] availablecars = null; int[] carprices = null; int numberofcars = 0;
             int numberofpages = 0; int lastcarinlastpage = 0;
@@ -55,8 +53,8 @@ namespace CarShopCS
                 availablecars = CarShop.AvailableCarsinGROTTI;  // GROTTI
                 carprices = CarShop.CarPriceinGROTTI;  // GROTTI
                 numberofcars = CarShop.NumberofCarsinGROTTI; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
-                shopcam6 = shopcam;  // GROTTI
-                shopcar6 = shopcar;  // GROTTI
+                carposition = showcar1;  // GROTTI
+                boughtcarposition = boughtcar1;  // GROTTI
                 carheading = 45; boughtcarheading = 270;
             }
             else if (CarShop.shopnumber == 2)
@@ -64,8 +62,8 @@ namespace CarShopCS
                 availablecars = CarShop.AvailableCarsinEROTICAR;  // EROTICAR
                 carprices = CarShop.CarPriceinEROTICAR;  // EROTICAR
                 numberofcars = CarShop.NumberofCarsinEROTICAR; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
-                shopcam6 = shopcam2;  // EROTICAR
-                shopcar6 = shopcar2;  // EROTICAR
+                carposition = showcar2;  // EROTICAR
+                boughtcarposition = boughtcar2;  // EROTICAR
                 carheading = 270; boughtcarheading = 90;
             }
             else if (CarShop.shopnumber == 3)
@@ -73,8 +71,8 @@ namespace CarShopCS
                 availablecars = CarShop.AvailableCarsinWESTDYKE;  // WESTDYKE
                 carprices = CarShop.CarPriceinWESTDYKE;  // WESTDYKE
                 numberofcars = CarShop.NumberofCarsinWESTDYKE; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
-                shopcam6 = shopcam3;  // WESTDYKE
-                shopcar6 = shopcar3;  // WESTDYKE
+                carposition = showcar3;  // WESTDYKE
+                boughtcarposition = boughtcar3;  // WESTDYKE
                 carheading = 105; boughtcarheading = 180;
             }
             else if (CarShop.shopnumber == 4)
@@ -82,8 +80,8 @@ namespace CarShopCS
                 availablecars = CarShop.AvailableCarsinBIGPAULIE;  // BIGPAULIE
                 carprices = CarShop.CarPriceinBIGPAULIE;  // BIGPAULIE
                 numberofcars = CarShop.NumberofCarsinBIGPAULIE; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
-                shopcam6 = shopcam5;  // BIGPAULIE
-                shopcar6 = shopcar5;  // BIGPAULIE
+                carposition = showcar4;  // BIGPAULIE
+                boughtcarposition = boughtcar4;  // BIGPAULIE
                 carheading = 135; boughtcarheading = 90;
             }
             else if (CarShop.shopnumber == 5)
@@ -91,8 +89,8 @@ namespace CarShopCS
                 availablecars = CarShop.AvailableCarsinPOLICE;  // POLICE
                 carprices = CarShop.CarPriceinPOLICE;  // POLICE
                 numberofcars = CarShop.NumberofCarsinPOLICE; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
-                shopcam6 = shopcam8;  // POLICE
-                shopcar6 = shopcar8;  // POLICE
+                carposition = showcar5;  // POLICE
+                boughtcarposition = boughtcar5;  // POLICE
                 carheading = 0; boughtcarheading = 270;
             }
             else if (CarShop.shopnumber == 6)
@@ -100,8 +98,8 @@ namespace CarShopCS
                 availablecars = CarShop.AvailableCarsinBOAT;  // BOAT
                 carprices = CarShop.CarPriceinBOAT;  // BOAT
                 numberofcars = CarShop.NumberofCarsinBOAT; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
-                shopcam6 = shopcam9;  // BOAT
-                shopcar6 = shopcar9;  // BOAT
+                carposition = showcar6;  // BOAT
+                boughtcarposition = boughtcar6;  // BOAT
                 carheading = 25; boughtcarheading = 25;
             }
             else if (CarShop.shopnumber == 7)
@@ -109,8 +107,8 @@ namespace CarShopCS
                 availablecars = CarShop.AvailableCarsinShop7;  // HUNTLEY
                 carprices = CarShop.CarPriceinShop7;  // HUNTLEY
                 numberofcars = CarShop.NumberofCarsinShop7; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
-                shopcam6 = shopcam11;  // HUNTLEY
-                shopcar6 = shopcar11;  // HUNTLEY
+                carposition = showcar7;  // HUNTLEY
+                boughtcarposition = boughtcar7;  // HUNTLEY
                 carheading = 180; boughtcarheading = 117;
             }
             else if (CarShop.shopnumber == 8)
@@ -118,8 +116,8 @@ namespace CarShopCS
                 availablecars = CarShop.AvailableCarsinShop8;  // DIRTYDOG
                 carprices = CarShop.CarPriceinShop8;  // DIRTYDOG
                 numberofcars = CarShop.NumberofCarsinShop8; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
-                shopcam6 = shopcam12;  // DIRTYDOG
-                shopcar6 = shopcar12;  // DIRTYDOG
+                carposition = showcar8;  // DIRTYDOG
+                boughtcarposition = boughtcar8;  // DIRTYDOG
                 carheading = 305; boughtcarheading = 305;
             }
             else if (CarShop.shopnumber == 9)
@@ -127,8 +125,8 @@ namespace CarShopCS
                 availablecars = CarShop.AvailableCarsinShop9;
                 carprices = CarShop.CarPriceinShop9;
                 numberofcars = CarShop.NumberofCarsinShop9; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
-                shopcam6 = shopcam13;	// SHOW9
-                shopcar6 = shopcar13;	// PLAYER9
+                carposition = CarShop.showcar9;	// SHOW9
+                boughtcarposition = boughtcar9;	// PLAYER9
                 carheading = CarShop.showcar9heading;
                 boughtcarheading = boughtcar9heading;
             }
@@ -213,7 +211,7 @@ namespace CarShopCS
                     {
                         while (!Exists(ShowVehicle))
                         {
-                            ShowVehicle = GTA.World.CreateVehicle(new Model (availablecars[Menus.selectedmenu + Menus.pages * 20]), shopcam6);
+                            ShowVehicle = GTA.World.CreateVehicle(new Model (availablecars[Menus.selectedmenu + Menus.pages * 20]), carposition);
                         }
                         ShowVehicle.Heading = carheading;
                         ShowVehicle.PlaceOnGroundProperly();
@@ -250,7 +248,7 @@ namespace CarShopCS
                         {
                             while (!Exists(ShowVehicle))
                             {
-                                ShowVehicle = GTA.World.CreateVehicle(new Model (availablecars[Menus.selectedmenu + Menus.pages * 20]), shopcam6);
+                                ShowVehicle = GTA.World.CreateVehicle(new Model (availablecars[Menus.selectedmenu + Menus.pages * 20]), carposition);
                             }
                             ShowVehicle.Heading = carheading;
                             ShowVehicle.PlaceOnGroundProperly();
@@ -292,7 +290,7 @@ namespace CarShopCS
                         {
                             while (!Exists(ShowVehicle))
                             {
-                                ShowVehicle=  GTA.World.CreateVehicle(new Model (availablecars[Menus.selectedmenu + Menus.pages * 20]), shopcam6);
+                                ShowVehicle=  GTA.World.CreateVehicle(new Model (availablecars[Menus.selectedmenu + Menus.pages * 20]), carposition);
                             }
                             ShowVehicle.Heading = carheading;
                             ShowVehicle.PlaceOnGroundProperly();
@@ -332,7 +330,7 @@ namespace CarShopCS
                         {
                             while (!Exists(ShowVehicle))
                             {
-                                ShowVehicle = GTA.World.CreateVehicle(new Model (availablecars[Menus.selectedmenu + Menus.pages * 20]), shopcam6);
+                                ShowVehicle = GTA.World.CreateVehicle(new Model (availablecars[Menus.selectedmenu + Menus.pages * 20]), carposition);
                             }
                             ShowVehicle.Heading = carheading;
                             ShowVehicle.PlaceOnGroundProperly();
@@ -372,7 +370,7 @@ namespace CarShopCS
                         {
                             while (!Exists(ShowVehicle))
                             {
-                                ShowVehicle=  GTA.World.CreateVehicle(new Model (availablecars[Menus.selectedmenu + Menus.pages * 20]), shopcam6);
+                                ShowVehicle=  GTA.World.CreateVehicle(new Model (availablecars[Menus.selectedmenu + Menus.pages * 20]), carposition);
                             }
                             ShowVehicle.Heading = carheading;
                             ShowVehicle.PlaceOnGroundProperly();
@@ -395,7 +393,7 @@ namespace CarShopCS
                     {
 						if (Exists(ShowVehicle)) {
 							CarShop.cam.Deactivate();
-							ShowVehicle.Position = shopcar6;
+							ShowVehicle.Position = boughtcarposition;
 							ShowVehicle.Heading = boughtcarheading;
 							ShowVehicle.PlaceOnGroundProperly();
 							CarShop.BoughtCarBlip = ShowVehicle.AttachBlip();
