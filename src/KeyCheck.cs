@@ -45,14 +45,14 @@ namespace CarShopCS
             Vector3 carposition = new Vector3(56.4462f, 791.754f, 17.9508f);  // SHOWCASE GROTTI
             Vector3 boughtcarposition = new Vector3(15.839f, 855.916f, 13.185f); // SHOWCASE GROTTI
 
-            String[] availablecars = null; int[] carprices = null; int numberofcars = 0;
+            String[] availablecars = null; int[] carprices = null;
             int numberofpages = 0; int lastcarinlastpage = 0;
             int carheading = 0; int boughtcarheading = 0;
             if (CarShop.shopnumber == 1)
             {
                 availablecars = CarShop.AvailableCarsinGROTTI;  // GROTTI
                 carprices = CarShop.CarPriceinGROTTI;  // GROTTI
-                numberofcars = CarShop.NumberofCarsinGROTTI; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
+                numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
                 carposition = showcar1;  // GROTTI
                 boughtcarposition = boughtcar1;  // GROTTI
                 carheading = 45; boughtcarheading = 270;
@@ -61,7 +61,7 @@ namespace CarShopCS
             {
                 availablecars = CarShop.AvailableCarsinEROTICAR;  // EROTICAR
                 carprices = CarShop.CarPriceinEROTICAR;  // EROTICAR
-                numberofcars = CarShop.NumberofCarsinEROTICAR; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
+                numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
                 carposition = showcar2;  // EROTICAR
                 boughtcarposition = boughtcar2;  // EROTICAR
                 carheading = 270; boughtcarheading = 90;
@@ -70,7 +70,7 @@ namespace CarShopCS
             {
                 availablecars = CarShop.AvailableCarsinWESTDYKE;  // WESTDYKE
                 carprices = CarShop.CarPriceinWESTDYKE;  // WESTDYKE
-                numberofcars = CarShop.NumberofCarsinWESTDYKE; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
+                numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
                 carposition = showcar3;  // WESTDYKE
                 boughtcarposition = boughtcar3;  // WESTDYKE
                 carheading = 105; boughtcarheading = 180;
@@ -79,7 +79,7 @@ namespace CarShopCS
             {
                 availablecars = CarShop.AvailableCarsinBIGPAULIE;  // BIGPAULIE
                 carprices = CarShop.CarPriceinBIGPAULIE;  // BIGPAULIE
-                numberofcars = CarShop.NumberofCarsinBIGPAULIE; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
+                numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
                 carposition = showcar4;  // BIGPAULIE
                 boughtcarposition = boughtcar4;  // BIGPAULIE
                 carheading = 135; boughtcarheading = 90;
@@ -88,7 +88,7 @@ namespace CarShopCS
             {
                 availablecars = CarShop.AvailableCarsinPOLICE;  // POLICE
                 carprices = CarShop.CarPriceinPOLICE;  // POLICE
-                numberofcars = CarShop.NumberofCarsinPOLICE; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
+                numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
                 carposition = showcar5;  // POLICE
                 boughtcarposition = boughtcar5;  // POLICE
                 carheading = 0; boughtcarheading = 270;
@@ -97,7 +97,7 @@ namespace CarShopCS
             {
                 availablecars = CarShop.AvailableCarsinBOAT;  // BOAT
                 carprices = CarShop.CarPriceinBOAT;  // BOAT
-                numberofcars = CarShop.NumberofCarsinBOAT; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
+                numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
                 carposition = showcar6;  // BOAT
                 boughtcarposition = boughtcar6;  // BOAT
                 carheading = 25; boughtcarheading = 25;
@@ -106,7 +106,7 @@ namespace CarShopCS
             {
                 availablecars = CarShop.AvailableCarsinShop7;  // HUNTLEY
                 carprices = CarShop.CarPriceinShop7;  // HUNTLEY
-                numberofcars = CarShop.NumberofCarsinShop7; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
+                numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
                 carposition = showcar7;  // HUNTLEY
                 boughtcarposition = boughtcar7;  // HUNTLEY
                 carheading = 180; boughtcarheading = 117;
@@ -115,7 +115,7 @@ namespace CarShopCS
             {
                 availablecars = CarShop.AvailableCarsinShop8;  // DIRTYDOG
                 carprices = CarShop.CarPriceinShop8;  // DIRTYDOG
-                numberofcars = CarShop.NumberofCarsinShop8; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
+                numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
                 carposition = showcar8;  // DIRTYDOG
                 boughtcarposition = boughtcar8;  // DIRTYDOG
                 carheading = 305; boughtcarheading = 305;
@@ -124,7 +124,7 @@ namespace CarShopCS
             {
                 availablecars = CarShop.AvailableCarsinShop9;
                 carprices = CarShop.CarPriceinShop9;
-                numberofcars = CarShop.NumberofCarsinShop9; numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
+                numberofpages = (availablecars.Length - 1) / 20; lastcarinlastpage = availablecars.Length - 20 * numberofpages - 1;
                 carposition = CarShop.showcar9;	// SHOW9
                 boughtcarposition = boughtcar9;	// PLAYER9
                 carheading = CarShop.showcar9heading;
