@@ -17,7 +17,7 @@ namespace CarShopCS
         public static int selectedmenu = 0;
         public void gfxDraw(object sender, GraphicsEventArgs e)
         {
-            RectangleF A = e.Graphics.GetRadarRectangle(FontScaling.FontSize);
+            RectangleF radar = e.Graphics.GetRadarRectangle(FontScaling.FontSize);
             string[] clist = null;
             string[] cnames = null;
             int[] cprice = null;
@@ -107,11 +107,11 @@ namespace CarShopCS
 
             if (CarShop.Displaymenues)
             {
-                e.Graphics.DrawRectangle(A.Width * 1, A.Height * 1.35f, A.Width * 1.7f, A.Height * 2.1f, color);
-                float priceStart = A.Width * 1.35f;
-                float offsetX = A.Width * 0.25f;
-                float offsetY = A.Height * 0.25f;
-                float grap = A.Height * 0.1f;
+                e.Graphics.DrawRectangle(radar.Width * 1, radar.Height * 1.35f, radar.Width * 1.7f, radar.Height * 2.1f, color);
+                float priceStart = radar.Width * 1.35f;
+                float offsetX = radar.Width * 0.25f;
+                float offsetY = radar.Height * 0.25f;
+                float grap = radar.Height * 0.1f;
 
                 if (number > 20 * pages)
                 {
