@@ -18,7 +18,6 @@ namespace CarShopCS
         public void gfxDraw(object sender, GraphicsEventArgs e)
         {
             RectangleF radar = e.Graphics.GetRadarRectangle(FontScaling.FontSize);
-            string[] clist = null;
             string[] cnames = null;
             int[] cprice = null;
             string priceCount;
@@ -26,7 +25,6 @@ namespace CarShopCS
             int number = 0;
             if (CarShop.shopnumber == 1)
             {
-                clist = CarShop.AvailableCarsinGROTTI;
                 cnames = CarShop.CarNameGROTTI;
                 cprice = CarShop.CarPriceinGROTTI;
                 number = CarShop.NumberofCarsinGROTTI;
@@ -34,7 +32,6 @@ namespace CarShopCS
             }
             else if (CarShop.shopnumber == 2)
             {
-                clist = CarShop.AvailableCarsinEROTICAR;
                 cnames = CarShop.CarNameEROTICAR;
                 cprice = CarShop.CarPriceinEROTICAR;
                 number = CarShop.NumberofCarsinEROTICAR;
@@ -43,7 +40,6 @@ namespace CarShopCS
             else
                 if (CarShop.shopnumber == 3)
                 {
-                    clist = CarShop.AvailableCarsinWESTDYKE;
                     cnames = CarShop.CarNameWESTDYKE;
                     cprice = CarShop.CarPriceinWESTDYKE;
                     number = CarShop.NumberofCarsinWESTDYKE;
@@ -52,7 +48,6 @@ namespace CarShopCS
                 else
                     if (CarShop.shopnumber == 4)
                     {
-                        clist = CarShop.AvailableCarsinBIGPAULIE;
                         cnames = CarShop.CarNameBIGPAULIE;
                         cprice = CarShop.CarPriceinBIGPAULIE;
                         number = CarShop.NumberofCarsinBIGPAULIE;
@@ -61,7 +56,6 @@ namespace CarShopCS
                     else
                         if (CarShop.shopnumber == 5)
                         {
-                            clist = CarShop.AvailableCarsinPOLICE;
                             cnames = CarShop.CarNamePOLICE;
                             cprice = CarShop.CarPriceinPOLICE;
                             number = CarShop.NumberofCarsinPOLICE;
@@ -70,7 +64,6 @@ namespace CarShopCS
                         else
                             if (CarShop.shopnumber == 6)
                             {
-                                clist = CarShop.AvailableCarsinBOAT;
                                 cnames = CarShop.CarNameBOAT;
                                 cprice = CarShop.CarPriceinBOAT;
                                 number = CarShop.NumberofCarsinBOAT;
@@ -79,7 +72,6 @@ namespace CarShopCS
                             else
                                 if (CarShop.shopnumber == 7)
                                 {
-                                    clist = CarShop.AvailableCarsinShop7;
                                     cnames = CarShop.CarNameShop7;
                                     cprice = CarShop.CarPriceinShop7;
                                     number = CarShop.NumberofCarsinShop7;
@@ -88,7 +80,6 @@ namespace CarShopCS
                                 else
                                     if (CarShop.shopnumber == 8)
                                     {
-                                        clist = CarShop.AvailableCarsinShop8;
                                         cnames = CarShop.CarNameShop8;
                                         cprice = CarShop.CarPriceinShop8;
                                         number = CarShop.NumberofCarsinShop8;
@@ -97,7 +88,6 @@ namespace CarShopCS
                                     else
                                         if (CarShop.shopnumber == 9)
                                         {
-                                            clist = CarShop.AvailableCarsinShop9;
                                             cnames = CarShop.CarNameShop9;
                                             cprice = CarShop.CarPriceinShop9;
                                             number = CarShop.NumberofCarsinShop9;
